@@ -287,10 +287,6 @@ namespace TSM1000HD_C
         private Microsoft.VisualBasic.PowerPacks.ShapeContainer shapeContainer1;
         private Microsoft.VisualBasic.PowerPacks.LineShape lineShape1;
         ComControl control = new ComControl();
-        public Form_Overview()
-        {
-            InitializeComponent();
-        }
         private void button1_Click(object sender, EventArgs e)
         {
         }
