@@ -529,7 +529,7 @@ namespace TSM1000HD_C
                 return "";
 
             if (!Global.expertmode)
-                return System.Windows.Forms.Application.StartupPath + "\\" + FI[0].ToString();
+                return System.Windows.Forms.Application.StartupPath + "\\" + FI[0].Name;
 
 
             Form_Filelist frm = new Form_Filelist();

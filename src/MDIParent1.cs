@@ -9,8 +9,10 @@ namespace TSM1000HD_C
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem menuToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ProgramToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem UpdateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem SaveSettings_toolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ExpertMode_toolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
@@ -31,6 +33,25 @@ namespace TSM1000HD_C
                 IntPtr handle = frm.Handle;
                 frm.Show();
             }
+        }
+
+        private void UpdateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // update_fw finds the window by name, so only one is opened.
+            Form_Update frm = Application.OpenForms["Form_Update"] as Form_Update;
+            if (frm == null)
+            {
+                frm = new Form_Update();
+                frm.MdiParent = this;
+                IntPtr handle = frm.Handle;
+            }
+            frm.Show();
+            frm.Activate();
+        }
+
+        private void ExpertMode_toolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        {
+            Global.expertmode = ExpertMode_toolStripMenuItem.Checked;
         }
 
         private void SaveSettings_toolStripMenuItem_Click(object sender, EventArgs e)
@@ -55,8 +76,10 @@ namespace TSM1000HD_C
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.menuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ProgramToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.UpdateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SaveSettings_toolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExpertMode_toolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
@@ -77,7 +100,8 @@ namespace TSM1000HD_C
             // menuToolStripMenuItem
             //
             this.menuToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ProgramToolStripMenuItem});
+            this.ProgramToolStripMenuItem,
+            this.UpdateToolStripMenuItem});
             this.menuToolStripMenuItem.Name = "Menu";
             this.menuToolStripMenuItem.Size = new System.Drawing.Size(50, 20);
             this.menuToolStripMenuItem.Text = "Menu";
@@ -89,10 +113,18 @@ namespace TSM1000HD_C
             this.ProgramToolStripMenuItem.Text = "Program";
             this.ProgramToolStripMenuItem.Click += new System.EventHandler(this.ProgramToolStripMenuItem_Click);
             //
+            // UpdateToolStripMenuItem
+            //
+            this.UpdateToolStripMenuItem.Name = "UpdateToolStripMenuItem";
+            this.UpdateToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.UpdateToolStripMenuItem.Text = "Firmware update";
+            this.UpdateToolStripMenuItem.Click += new System.EventHandler(this.UpdateToolStripMenuItem_Click);
+            //
             // settingsToolStripMenuItem
             //
             this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.SaveSettings_toolStripMenuItem});
+            this.SaveSettings_toolStripMenuItem,
+            this.ExpertMode_toolStripMenuItem});
             this.settingsToolStripMenuItem.Name = "Settings";
             this.settingsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
             this.settingsToolStripMenuItem.Text = "Settings";
@@ -104,6 +136,14 @@ namespace TSM1000HD_C
             this.SaveSettings_toolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.SaveSettings_toolStripMenuItem.Text = "Save settings";
             this.SaveSettings_toolStripMenuItem.Click += new System.EventHandler(this.SaveSettings_toolStripMenuItem_Click);
+            //
+            // ExpertMode_toolStripMenuItem
+            //
+            this.ExpertMode_toolStripMenuItem.CheckOnClick = true;
+            this.ExpertMode_toolStripMenuItem.Name = "ExpertMode_toolStripMenuItem";
+            this.ExpertMode_toolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.ExpertMode_toolStripMenuItem.Text = "Expert mode";
+            this.ExpertMode_toolStripMenuItem.CheckedChanged += new System.EventHandler(this.ExpertMode_toolStripMenuItem_CheckedChanged);
             //
             // statusStrip
             //
