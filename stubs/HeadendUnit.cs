@@ -119,7 +119,7 @@ namespace Stubs
                     }
                     return true;
 
-                default:
+                case State.Firmware:
                     if (received.Count < 1)
                     {
                         return false;
@@ -138,6 +138,7 @@ namespace Stubs
                     }
                     return true;
             }
+            return false;
         }
 
         private void Execute(byte[] frame, List<byte> answer)

@@ -71,6 +71,8 @@ namespace TSM1000HD_C.Tests
                 Global.radio_off[2].PerformClick();
                 Ui.Find<ComboBox>(frm, "combo_filatt").SelectedIndex = 12;
                 ui.Enter(Global.textbox_if[4], "1700", Global.textbox_TP[4]);
+                Global.textbox_TP[6].SelectAll();
+                Assert.Equal(new[] { false, true, false, true }, new[] { Ui.Press(Global.textbox_TP[6], Keys.D1, '1'), Ui.Press(Global.textbox_TP[6], Keys.A, 'a'), Ui.Press(Global.textbox_if[6], Keys.Back, '\b'), Ui.Press(Global.combo_lo[6], Keys.OemPeriod, '.') });
 
                 Global.var_moduldaten ch2 = Global.moduldaten[2];
                 Assert.Equal(new[] { 11900, 10600, 0, 9, 0 }, new int[] { ch2.transponderfrequency_in, ch2.LO_Frequency, ch2.polarisation, ch2.attenuation, ch2.onoff });

@@ -79,6 +79,17 @@ namespace TSM1000HD_C.Tests
         }
 
         /// <summary>
+        /// Raises a key's KeyDown and KeyPress on a box, as typing does; true when the box refuses it.
+        /// </summary>
+        public static bool Press(Control box, Keys key, char character)
+        {
+            KeyPressEventArgs press = new KeyPressEventArgs(character);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(key) });
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { press });
+            return press.Handled;
+        }
+
+        /// <summary>
         /// Takes the unit's USB port out of the registry's list of serial ports, as unplugging does.
         /// </summary>
         public void Unplug()
