@@ -14,7 +14,7 @@ namespace TSM1000HD_C
         /// </summary>
         public System.Collections.Generic.List<string> GetComPorts()
         {
-            Microsoft.Win32.RegistryKey _rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE").OpenSubKey("DEVICEMAP").OpenSubKey("SERIALCOMM");
+            Microsoft.Win32.RegistryKey _rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
             System.Collections.Generic.List<string> _list = new System.Collections.Generic.List<string>();
             if (_rk != null)
             {
@@ -72,6 +72,7 @@ namespace TSM1000HD_C
                     // therefore byte counts, and GetBytes with the same encoding gives the raw
                     // bytes back.
                     Global.SerialPort1.Encoding = System.Text.Encoding.GetEncoding(437);
+                    Global.SerialPort1.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(SerialPort1_DataReceived);
                     Global.SerialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(SerialPort1_DataReceived);
                     Global.SerialPort1.Open();
 
@@ -251,7 +252,7 @@ namespace TSM1000HD_C
                 catch (Exception)
                 {
                     System.Windows.Forms.Application.Exit(); 
-                    
+                    return false;
                 }
 
                 switch (parameter)
@@ -356,7 +357,7 @@ namespace TSM1000HD_C
                 catch (Exception)
                 {
                     System.Windows.Forms.Application.Exit();
-
+                    return false;
                 }
 
 
@@ -449,6 +450,7 @@ namespace TSM1000HD_C
                     if (!read_parameter(i, 23, ref value))
                         return;
 
+                Global.combo_polarisation[i].SelectedIndexChanged -= new System.EventHandler(form_o.combo_polarisation_click);
                 Global.combo_polarisation[i].SelectedIndex = Global.moduldaten[i].polarisation;
                 // Wired after SelectedIndex is set, so filling in the value does not fire the
                 // click handler.
@@ -458,8 +460,9 @@ namespace TSM1000HD_C
                 // 9750 and 10600 are assumed to be in the list already. Any other LO is added so
                 // that setting Text can show it, formatted to five digits (for example, 5150
                 // becomes "05150").
-                if ((Global.moduldaten[i].LO_Frequency != 9750) && (Global.moduldaten[i].LO_Frequency != 10600))
-                    Global.combo_lo[i].Items.Add((Global.moduldaten[i].LO_Frequency).ToString("00000"));
+                if (!Global.combo_lo[i].Items.Contains((Global.moduldaten[i].LO_Frequency).ToString("00000")))
+                    if ((Global.moduldaten[i].LO_Frequency != 9750) && (Global.moduldaten[i].LO_Frequency != 10600))
+                        Global.combo_lo[i].Items.Add((Global.moduldaten[i].LO_Frequency).ToString("00000"));
 
                 if (Global.moduldaten[i].lo_mode == 0)
                     Global.combo_lo[i].Text = "AUTO";
@@ -490,8 +493,9 @@ namespace TSM1000HD_C
                 // example, 11000 − 9750 gives 1250.
                 Global.textbox_if[i].Text = (Global.moduldaten[i].transponderfrequency_out - Global.moduldaten[i].LO_OUT).ToString();
                 
-                if ((Global.moduldaten[i].LO_OUT != 9750) && (Global.moduldaten[i].LO_OUT != 10600))
-                    Global.combo_lo_out[i].Items.Add((Global.moduldaten[i].LO_OUT).ToString("00000"));
+                if (!Global.combo_lo_out[i].Items.Contains((Global.moduldaten[i].LO_OUT).ToString("00000")))
+                    if ((Global.moduldaten[i].LO_OUT != 9750) && (Global.moduldaten[i].LO_OUT != 10600))
+                        Global.combo_lo_out[i].Items.Add((Global.moduldaten[i].LO_OUT).ToString("00000"));
 
                 if (Global.moduldaten[i].lo_mode_out == 0)
                     Global.combo_lo_out[i].Text = "AUTO";
@@ -590,12 +594,13 @@ namespace TSM1000HD_C
             byte[] bytearray = new byte[1024];
 
             System.IO.FileInfo FI = new System.IO.FileInfo(filename);
-            fs1 = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+            fs1 = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             filelength = (UInt32)FI.Length;
             packet_count = filelength / 1024;
             if ((filelength % 1024) != 0)
                 packet_count += 1;
 
+            using (fs1)
             using (CustomCursor.WaitCursor)
             {
 
@@ -686,13 +691,14 @@ namespace TSM1000HD_C
                     // After a full pass the for loop leaves packet_counter at block count + 1, so
                     // this test passes. The transfer counts as done only when the unit then ends
                     // with "EN".
-                    if (packet_counter >= packet_count)
+                    if (packet_counter > packet_count)
                     {
                         if (command_quit())
                         {
                             // On success the serial port is closed, so the unit must be found
                             // again before any further command.
                             Global.SerialPort1.Close();
+                            Global.IsConnected = false;
                             fs1.Close();
                             Status1.Text = "";
                             form_o.Controls["label_title"].Text = "Update Successful / Update erfolgreich";

@@ -19,7 +19,7 @@ namespace TSM1000HD_C
             
             if (Global.combo_lo[Convert.ToByte(((TextBox)sender).Tag)].Text.ToUpper() == "AUTO")
             {
-                if (Convert.ToUInt16(((TextBox)sender).Text) < 10700 || Convert.ToUInt16(((TextBox)sender).Text) > 12750)
+                if (((TextBox)sender).Text == "" || Convert.ToUInt16(((TextBox)sender).Text) < 10700 || Convert.ToUInt16(((TextBox)sender).Text) > 12750)
                 {
                     MessageBox.Show("TP-Frequency must be in the range 10700MHz to 12750MHz", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     ((TextBox)sender).Focus();
@@ -49,7 +49,7 @@ namespace TSM1000HD_C
                     // The difference between two UInt16 values is an int, so a TP below the LO
                     // gives a negative result and fails the 950 check. With LO 9750, only TP 10700
                     // to 11900 is accepted.
-                    if (Convert.ToUInt16(((TextBox)sender).Text) - Convert.ToUInt16(Global.combo_lo[Convert.ToByte(((TextBox)sender).Tag)].Text) < 950 ||
+                    if (((TextBox)sender).Text == "" || Convert.ToUInt16(((TextBox)sender).Text) - Convert.ToUInt16(Global.combo_lo[Convert.ToByte(((TextBox)sender).Tag)].Text) < 950 ||
                         Convert.ToUInt16(((TextBox)sender).Text) - Convert.ToUInt16(Global.combo_lo[Convert.ToByte(((TextBox)sender).Tag)].Text) > 2150)
                     {
                         MessageBox.Show("TP-Frequency must be in the range " + (950 + Convert.ToUInt16(Global.combo_lo[Convert.ToByte(((TextBox)sender).Tag)].Text)) 
@@ -209,13 +209,16 @@ namespace TSM1000HD_C
 
                 // AUTO derives the LO from the TP text currently shown, using the same 11700 MHz
                 // split as the TP handler.
-                if (Convert.ToUInt16(Global.textbox_TP[Convert.ToByte(((ComboBox)sender).Tag)].Text) < 11700)
+                if (Global.textbox_TP[Convert.ToByte(((ComboBox)sender).Tag)].Text != "")
                 {
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_Frequency = 9750;
-                }
-                else
-                {
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_Frequency = 10600;
+                    if (Convert.ToUInt16(Global.textbox_TP[Convert.ToByte(((ComboBox)sender).Tag)].Text) < 11700)
+                    {
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_Frequency = 9750;
+                    }
+                    else
+                    {
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_Frequency = 10600;
+                    }
                 }
             }
 
@@ -263,6 +266,7 @@ namespace TSM1000HD_C
                 MessageBox.Show("IF-Frequency must be in the range 950MHz to 2150MHz", "Error", 
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ((TextBox)sender).Focus();
+                return;
             }
             else
             {
@@ -285,7 +289,7 @@ namespace TSM1000HD_C
             //Check for IF-Freq collision
             channel_id_cnt = 0;
 
-            // This scan runs even when the IF value was just rejected as out of range, so it
+            // This scan runs only for an accepted IF value. It skips empty boxes and otherwise
             // compares whatever text the boxes hold.
             for (channel_id_cnt = 0; channel_id_cnt < 10; channel_id_cnt++ )
             {
@@ -301,6 +305,10 @@ namespace TSM1000HD_C
                     {
                         channel_id_cnt ++;
                     }
+                }
+                if (Global.textbox_if[channel_id_cnt].Text == "")
+                {
+                    continue;
                 }
                 // The check is only a warning: the new IF value stays stored even when another
                 // channel lies within 37 MHz. For example, 1200 against 1230 differs by 30 and
@@ -536,27 +544,33 @@ namespace TSM1000HD_C
                 Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT = Convert.ToUInt16(((ComboBox)sender).Text);
                 // With a manual output LO, STB = IF + LO_OUT. IF 1200 with LO_OUT 10000 gives
                 // 11200.
-                Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
-                    Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text) + 
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT);
+                if (Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text != "")
+                {
+                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
+                        Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text) + 
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT);
+                }
             }
             else
             {
                 Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].lo_mode_out = 0;
                 //LO-Freq dem IF-Bereich zuordnen
-                if (Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text) < 1100)
+                if (Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text != "")
                 {
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT = 9750;
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
-                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT +
-                        Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text));
-                }
-                else
-                {
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT = 10600;
-                    Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
-                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT + 
-                        Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text));
+                    if (Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text) < 1100)
+                    {
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT = 9750;
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
+                            Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT +
+                            Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text));
+                    }
+                    else
+                    {
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT = 10600;
+                        Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].transponderfrequency_out = Convert.ToUInt16(
+                            Global.moduldaten[Convert.ToByte(((ComboBox)sender).Tag)].LO_OUT + 
+                            Convert.ToUInt16(Global.textbox_if[Convert.ToByte(((ComboBox)sender).Tag)].Text));
+                    }
                 }
             }
 

@@ -224,98 +224,101 @@ namespace TSM1000HD_C
             byte block;
             // Looked up by form name among open forms; if Form_Overview is not open this is null
             // and the first header line throws before anything but RTF_HEADER has been written,
-            // leaving the StreamWriter unclosed.
+            // and the using block below closes the StreamWriter.
             Form_Overview myform5 = System.Windows.Forms.Application.OpenForms["Form_Overview"] as Form_Overview;
 
 
             // Overwrites an existing file. The writer is only closed at the end, so any exception
-            // on the way leaves the file locked and incomplete until the object is finalized.
+            // on the way leaves the file incomplete, though the using block still closes it.
             StreamWriter fd = new StreamWriter(filename);
-            fd.WriteLine(RTF_HEADER);
-            fd.WriteLine("{\\b\\fs24\\lang2057 Devicetype: \\tab \\tab " + myform5.Controls["label_devicetype"].Text + "}");
-            // \'b5 is the RTF hex escape for the micro sign in code page 1252, matching
-            // ansicpg1252 in RTF_HEADER.
-            fd.WriteLine("{\\b\\fs24\\lang2057  \\tab \\'b5C-SW-Version:\\tab \\tab " + myform5.Controls["label_sw_version"].Text + "}");
-            fd.WriteLine("{\\b\\fs24\\lang2057 \\par Serialnumber:\\tab " + myform5.Controls["label_serial"].Text + "}");
-            fd.WriteLine("{\\b\\fs24\\lang2057 \\tab HW-Version: \\tab \\tab \\tab " + myform5.Controls["label_hw_version"].Text + "}");
-            fd.WriteLine(RTF_TRENNLINIE);
-
-            // Index 10 is the extra eleventh record, not a channel; its attenuation byte is
-            // printed once above both channel tables.
-            fd.WriteLine("{\\lang2057 \\par\\par\\b SAB-ATT: " + moduldaten[10].attenuation + "dB\\par }");
-            //2*Block a 5 Module mit Tabellen
-            for (block = 0; block < 2; block++)
+            using (fd)
             {
-                fd.WriteLine(RTF_TABLEHEADER_CHANNEL);
-                // Tabellenkopf schreiben
-                for (ch = 0; ch < 5; ch++)
+                fd.WriteLine(RTF_HEADER);
+                fd.WriteLine("{\\b\\fs24\\lang2057 Devicetype: \\tab \\tab " + myform5.Controls["label_devicetype"].Text + "}");
+                // \'b5 is the RTF hex escape for the micro sign in code page 1252, matching
+                // ansicpg1252 in RTF_HEADER.
+                fd.WriteLine("{\\b\\fs24\\lang2057  \\tab \\'b5C-SW-Version:\\tab \\tab " + myform5.Controls["label_sw_version"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057 \\par Serialnumber:\\tab " + myform5.Controls["label_serial"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057 \\tab HW-Version: \\tab \\tab \\tab " + myform5.Controls["label_hw_version"].Text + "}");
+                fd.WriteLine(RTF_TRENNLINIE);
+
+                // Index 10 is the extra eleventh record, not a channel; its attenuation byte is
+                // printed once above both channel tables.
+                fd.WriteLine("{\\lang2057 \\par\\par\\b SAB-ATT: " + moduldaten[10].attenuation + "dB\\par }");
+                //2*Block a 5 Module mit Tabellen
+                for (block = 0; block < 2; block++)
                 {
-                    // The printed channel number is one-based: block 1, ch 2 gives 2 + 1 + 5 = 8.
-                    fd.WriteLine("{\\b CHANNEL " + (ch + 1 + block * 5).ToString() + "}{\\lang2057 \\cell }");
+                    fd.WriteLine(RTF_TABLEHEADER_CHANNEL);
+                    // Tabellenkopf schreiben
+                    for (ch = 0; ch < 5; ch++)
+                    {
+                        // The printed channel number is one-based: block 1, ch 2 gives 2 + 1 + 5 = 8.
+                        fd.WriteLine("{\\b CHANNEL " + (ch + 1 + block * 5).ToString() + "}{\\lang2057 \\cell }");
+                    }
+                    //2. Tabellenkopf schreiben
+                    fd.WriteLine(RTF_TABLE_HEADER_INPUT);
+                    // Tabelle schreiben
+                    for (ch = 0; ch < 5; ch++)
+                    {
+                        // An AUTO local oscillator is printed as the bare word, a manual one gets the
+                        // MHz unit appended; the comparison is exact and case-sensitive, so any other
+                        // text from the combo box is treated as a frequency.
+                        if (combo_lo[ch + block * 5].Text == "AUTO")
+                        {
+                            fd.WriteLine("{\\lang2057 \\par \\tab IN:\\tab " + combo_polarisation[ch + block * 5].Text + " \\par \\tab TP:\\tab " + textbox_TP[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab " + combo_lo[ch + block * 5].Text + "\\par }");
+                        }
+                        else
+                        {
+                            fd.WriteLine("{\\lang2057 \\par \\tab IN:\\tab " + combo_polarisation[ch + block * 5].Text + " \\par \\tab TP:\\tab " + textbox_TP[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab " + combo_lo[ch + block * 5].Text + "MHz\\par }");
+                        }
+                        // RTF cells are separated, not terminated, here: the first four cells each get
+                        // a closing cell marker, while the fifth cell is closed by the \cell at the
+                        // start of the following header or RTF_TABLE_ENDE. Writing the separator after
+                        // ch 4 as well would add a sixth cell to a row defined with five.
+                        if (ch < 4)
+                        {
+                            fd.WriteLine("\\pard \\qc\\widctlpar\\intbl\\tx142\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright {\\b\\fs16\\lang1040 \\cell }\\pard \\widctlpar\\intbl\\tx142\\tx290\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright ");
+                        }
+                    }
+                    //3. Tabellenkopf schreiben
+                    fd.WriteLine(RTF_TABLE_HEADER_OUTPUT);
+                    // 2. Tabelle schreiben
+                    for (ch = 0; ch < 5; ch++)
+                    {
+                        if (combo_lo_out[ch + block * 5].Text == "AUTO")
+                        {
+                            fd.WriteLine("{\\lang2057 \\par \\tab Status: "
+                                + ONOFF[moduldaten[ch + block * 5].onoff] + " \\par \\tab 1.IF:\\tab "
+                                + textbox_if[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab "
+                                + combo_lo_out[ch + block * 5].Text + "\\par \\tab STB:\\tab "
+                                + textbox_stb[ch + block * 5].Text + "MHz \\par \\tab ATT:\\tab "
+                                + combo_att[ch + block * 5].Text + "\\par \\tab SatCR:\\tab "
+                                + combo_satcr[ch + block * 5].Text + "\\par }");
+                        }
+                        else
+                        {
+                            fd.WriteLine("{\\lang2057 \\par \\tab Status: "
+                                + ONOFF[moduldaten[ch + block * 5].onoff] + " \\par \\tab 1.IF:\\tab "
+                                + textbox_if[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab "
+                                + combo_lo_out[ch + block * 5].Text + "MHz \\par \\tab STB:\\tab "
+                                + textbox_stb[ch + block * 5].Text + "MHz \\par \\tab ATT:\\tab "
+                                + combo_att[ch + block * 5].Text + "\\par \\tab SatCR:\\tab "
+                                + combo_satcr[ch + block * 5].Text + "\\par }");
+                        }
+                        // Same rule as the input row: the fifth output cell is closed by
+                        // RTF_TABLE_ENDE.
+                        if (ch < 4)
+                        {
+                            fd.WriteLine("\\pard \\qc\\widctlpar\\intbl\\tx112\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright {\\b\\fs16 \\cell }\\pard \\widctlpar\\intbl\\tx100\\tx290\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright ");
+                        }
+                    }
+                    // Tabelle schließen
+                    fd.WriteLine(RTF_TABLE_ENDE);
                 }
-                //2. Tabellenkopf schreiben
-                fd.WriteLine(RTF_TABLE_HEADER_INPUT);
-                // Tabelle schreiben
-                for (ch = 0; ch < 5; ch++)
-                {
-                    // An AUTO local oscillator is printed as the bare word, a manual one gets the
-                    // MHz unit appended; the comparison is exact and case-sensitive, so any other
-                    // text from the combo box is treated as a frequency.
-                    if (combo_lo[ch + block * 5].Text == "AUTO")
-                    {
-                        fd.WriteLine("{\\lang2057 \\par \\tab IN:\\tab " + combo_polarisation[ch + block * 5].Text + " \\par \\tab TP:\\tab " + textbox_TP[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab " + combo_lo[ch + block * 5].Text + "\\par }");
-                    }
-                    else
-                    {
-                        fd.WriteLine("{\\lang2057 \\par \\tab IN:\\tab " + combo_polarisation[ch + block * 5].Text + " \\par \\tab TP:\\tab " + textbox_TP[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab " + combo_lo[ch + block * 5].Text + "MHz\\par }");
-                    }
-                    // RTF cells are separated, not terminated, here: the first four cells each get
-                    // a closing cell marker, while the fifth cell is closed by the \cell at the
-                    // start of the following header or RTF_TABLE_ENDE. Writing the separator after
-                    // ch 4 as well would add a sixth cell to a row defined with five.
-                    if (ch < 4)
-                    {
-                        fd.WriteLine("\\pard \\qc\\widctlpar\\intbl\\tx142\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright {\\b\\fs16\\lang1040 \\cell }\\pard \\widctlpar\\intbl\\tx142\\tx290\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright ");
-                    }
-                }
-                //3. Tabellenkopf schreiben
-                fd.WriteLine(RTF_TABLE_HEADER_OUTPUT);
-                // 2. Tabelle schreiben
-                for (ch = 0; ch < 5; ch++)
-                {
-                    if (combo_lo_out[ch + block * 5].Text == "AUTO")
-                    {
-                        fd.WriteLine("{\\lang2057 \\par \\tab Status: "
-                            + ONOFF[moduldaten[ch + block * 5].onoff] + " \\par \\tab 1.IF:\\tab "
-                            + textbox_if[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab "
-                            + combo_lo_out[ch + block * 5].Text + "\\par \\tab STB:\\tab "
-                            + textbox_stb[ch + block * 5].Text + "MHz \\par \\tab ATT:\\tab "
-                            + combo_att[ch + block * 5].Text + "\\par \\tab SatCR:\\tab "
-                            + combo_satcr[ch + block * 5].Text + "\\par }");
-                    }
-                    else
-                    {
-                        fd.WriteLine("{\\lang2057 \\par \\tab Status: "
-                            + ONOFF[moduldaten[ch + block * 5].onoff] + " \\par \\tab 1.IF:\\tab "
-                            + textbox_if[ch + block * 5].Text + "MHz \\par \\tab LO:\\tab "
-                            + combo_lo_out[ch + block * 5].Text + "MHz \\par \\tab STB:\\tab "
-                            + textbox_stb[ch + block * 5].Text + "MHz \\par \\tab ATT:\\tab "
-                            + combo_att[ch + block * 5].Text + "\\par \\tab SatCR:\\tab "
-                            + combo_satcr[ch + block * 5].Text + "\\par }");
-                    }
-                    // Same rule as the input row: the fifth output cell is closed by
-                    // RTF_TABLE_ENDE.
-                    if (ch < 4)
-                    {
-                        fd.WriteLine("\\pard \\qc\\widctlpar\\intbl\\tx112\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright {\\b\\fs16 \\cell }\\pard \\widctlpar\\intbl\\tx100\\tx290\\tx773\\tx1985\\tx2127\\tx3969\\tx4962\\tx5954\\tx6946\\tx7938\\tx8931\\adjustright ");
-                    }
-                }
-                // Tabelle schließen
-                fd.WriteLine(RTF_TABLE_ENDE);
+                // rtf-File schließen
+                fd.WriteLine("}");
+                fd.Close();
             }
-            // rtf-File schließen
-            fd.WriteLine("}");
-            fd.Close();
         }
     }
 }

@@ -98,6 +98,9 @@ namespace TSM1000HD_C.Tests
 
                 Assert.Equal(new[] { 1, 10000, 11500 }, new int[] { Global.moduldaten[1].lo_mode, Global.moduldaten[1].LO_Frequency, Global.moduldaten[1].transponderfrequency_in });
                 Assert.Empty(ui.Messages);
+
+                ui.Enter(Global.textbox_TP[1], "", Global.textbox_TP[2]);
+                Assert.Equal(new[] { "TP-Frequency must be in the range 10950 to 12150MHz" }, ui.Messages);
             }
         }
 
@@ -111,12 +114,17 @@ namespace TSM1000HD_C.Tests
                 ui.Enter(Global.textbox_TP[0], "10600", Global.textbox_TP[1]);
                 Assert.Equal(new[] { "TP-Frequency must be in the range 10700MHz to 12750MHz" }, ui.Messages);
                 Assert.Equal(11494, Global.moduldaten[0].transponderfrequency_in);
+                ui.Enter(Global.textbox_TP[0], "", Global.combo_lo[0]);
+                ui.Enter(Global.combo_lo[0], "AUTO", Global.textbox_TP[1]);
+                Assert.NotNull(ui.Overview);
+                Assert.All(ui.Messages, m => Assert.Equal("TP-Frequency must be in the range 10700MHz to 12750MHz", m));
 
+                ui.Messages.Clear();
                 ui.Enter(Global.textbox_TP[0], "11494", Global.textbox_TP[1]);
                 Global.combo_lo[5].Focus();
                 Global.combo_lo[5].SelectedIndex = 3;
                 ui.Enter(Global.combo_lo[5], "11500", Global.textbox_TP[6]);
-                Assert.Equal("LO-Frequency must be in the range 9500 to 11000MHz", ui.Messages[1]);
+                Assert.Equal(new[] { "LO-Frequency must be in the range 9500 to 11000MHz" }, ui.Messages);
                 Assert.Equal(new int[] { 0, 10600 }, new int[] { Global.moduldaten[5].lo_mode, Global.moduldaten[5].LO_Frequency });
             }
         }
@@ -132,6 +140,12 @@ namespace TSM1000HD_C.Tests
 
                 Assert.Equal(new[] { "Collision with CHANNEL1 at 1000MHz!!!" }, ui.Messages);
                 Assert.Equal(10760, Global.moduldaten[5].transponderfrequency_out);
+
+                ui.Enter(Global.textbox_if[5], "", Global.combo_lo_out[5]);
+                ui.Overview.Close();
+                Assert.Equal("IF-Frequency must be in the range 950MHz to 2150MHz", ui.Messages[1]);
+                Assert.Null(ui.Overview);
+                Assert.False(Global.SerialPort1.IsOpen);
             }
         }
 
@@ -177,8 +191,14 @@ namespace TSM1000HD_C.Tests
         {
             using (Ui ui = new Ui())
             {
-                ui.OpenOverview().Close();
+                ui.OpenOverview();
+                Global.combo_lo_out[5].Focus();
+                Global.combo_lo_out[5].SelectedIndex = 1;
+                ui.Enter(Global.combo_lo_out[5], "10000", Global.textbox_TP[5]);
+                ui.Enter(Global.textbox_if[5], "", Global.combo_lo_out[5]);
+                ui.Overview.Close();
 
+                Assert.Null(ui.Overview);
                 Assert.False(Global.SerialPort1.IsOpen);
                 Assert.True(ui.Item("Menu", "ProgramToolStripMenuItem").Enabled);
                 Assert.False(ui.Item("Settings", "SaveSettings_toolStripMenuItem").Enabled);

@@ -63,6 +63,46 @@ namespace TSM1000HD_C.Tests
         }
 
         [Fact]
+        public void OverviewOpenDuringTheUpdateIsLeftUnconnected()
+        {
+            using (Ui ui = new Ui())
+            {
+                Form_Overview overview = ui.OpenOverview();
+
+                Update(ui, Image(1500, 7));
+                overview.Activate();
+                Ui.Settle();
+
+                Assert.Same(overview, ui.Overview);
+                Assert.False(overview.Controls["button_save"].Enabled);
+            }
+        }
+
+        [Fact]
+        public void FirmwareFileThatAnotherProgramReadsIsSent()
+        {
+            using (Ui ui = new Ui())
+            {
+                byte[] image = Image(1500, 6);
+                string file = Path.Combine(Application.StartupPath, "SATIF10_FW_read.UC3");
+                File.WriteAllBytes(file, image);
+                try
+                {
+                    using (File.Open(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        Update(ui);
+                    }
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+
+                Assert.Equal(image, File.ReadAllBytes(Received));
+            }
+        }
+
+        [Fact]
         public void ExpertModeSendsTheFileChosenInTheList()
         {
             using (Ui ui = new Ui())
