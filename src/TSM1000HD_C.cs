@@ -25,9 +25,9 @@ namespace TSM1000HD_C
             this.initialCursor = Cursor.Current;
             Application.DoEvents();
             Cursor.Current = cursor;
-            // The application-wide wait cursor is set even for CustomCursor.Default, so Default
+            // The application-wide wait cursor is set only for CustomCursor.WaitCursor, which
             // also shows the wait cursor until disposed.
-            Application.UseWaitCursor = true;
+            Application.UseWaitCursor = cursor == Cursors.WaitCursor;
         }
 
         public void WaitCursor1()
