@@ -14,11 +14,11 @@ namespace TSM1000HD_C
         /// </summary>
         public System.Collections.Generic.List<string> GetComPorts()
         {
-            Microsoft.Win32.RegistryKey _rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
-            System.Collections.Generic.List<string> _list = new System.Collections.Generic.List<string>();
-            if (_rk != null)
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
+            System.Collections.Generic.List<string> ports = new System.Collections.Generic.List<string>();
+            if (key != null)
             {
-                string[] names = _rk.GetValueNames();
+                string[] names = key.GetValueNames();
 
                 foreach (string s in names)
                 {
@@ -26,12 +26,12 @@ namespace TSM1000HD_C
                     // only names with the text further in count.
                     if (s.IndexOf(@"USBSER") > 0)
                     {
-                        _list.Add(_rk.GetValue(s).ToString());
+                        ports.Add(key.GetValue(s).ToString());
                     }
                 }
-                _rk.Close();
+                key.Close();
             }
-            return _list;
+            return ports;
         }
 
         /// <summary>
@@ -411,25 +411,25 @@ namespace TSM1000HD_C
             object value = 0;
             System.Text.Encoding ENCODING = System.Text.Encoding.GetEncoding(437);
             // Assumes Form_Overview is open, since its controls are filled without a null check.
-            Form_Overview form_o = System.Windows.Forms.Application.OpenForms["Form_Overview"] as Form_Overview;
+            Form_Overview form_overview = System.Windows.Forms.Application.OpenForms["Form_Overview"] as Form_Overview;
             
             if (Global.IsConnected)
             {
                 if (!read_parameter(0, 16, ref value))
                     return;
-                form_o.Controls["label_devicetype"].Text = (string)value;
+                form_overview.Controls["label_devicetype"].Text = (string)value;
 
                 if (!read_parameter(0, 18, ref value))
                     return;
-                form_o.Controls["label_serial"].Text = ((UInt32)value).ToString();
+                form_overview.Controls["label_serial"].Text = ((UInt32)value).ToString();
 
                 if (!read_parameter(0, 20, ref value))
                     return;
-                form_o.Controls["label_hw_version"].Text = (string)value;
+                form_overview.Controls["label_hw_version"].Text = (string)value;
 
                 if (!read_parameter(0, 22, ref value))
                     return;
-                form_o.Controls["label_sw_version"].Text = (string)value;
+                form_overview.Controls["label_sw_version"].Text = (string)value;
 
                 // Channel 10 is read first because the filter attenuation combo shows its
                 // attenuation. The per-channel loop below covers only channels 0–9.
@@ -440,7 +440,7 @@ namespace TSM1000HD_C
             }
             // When not connected, the controls are filled from whatever Global.moduldaten already
             // holds.
-            ComboBox combo_fil_att = (ComboBox)form_o.Controls.Find("combo_filatt", true).First();
+            ComboBox combo_fil_att = (ComboBox)form_overview.Controls.Find("combo_filatt", true).First();
             combo_fil_att.SelectedIndex = Global.moduldaten[10].attenuation;
 
 
@@ -450,11 +450,11 @@ namespace TSM1000HD_C
                     if (!read_parameter(i, 23, ref value))
                         return;
 
-                Global.combo_polarisation[i].SelectedIndexChanged -= new System.EventHandler(form_o.combo_polarisation_click);
+                Global.combo_polarisation[i].SelectedIndexChanged -= new System.EventHandler(form_overview.combo_polarisation_click);
                 Global.combo_polarisation[i].SelectedIndex = Global.moduldaten[i].polarisation;
                 // Wired after SelectedIndex is set, so filling in the value does not fire the
                 // click handler.
-                Global.combo_polarisation[i].SelectedIndexChanged += new System.EventHandler(form_o.combo_polarisation_click);
+                Global.combo_polarisation[i].SelectedIndexChanged += new System.EventHandler(form_overview.combo_polarisation_click);
                 Global.textbox_TP[i].Text = Global.moduldaten[i].transponderfrequency_in.ToString();
 
                 // 9750 and 10600 are assumed to be in the list already. Any other LO is added so
@@ -514,9 +514,9 @@ namespace TSM1000HD_C
             }
 
             if(Global.IsConnected)
-                form_o.Controls["button_save"].Enabled = true;
+                form_overview.Controls["button_save"].Enabled = true;
             else
-                form_o.Controls["button_save"].Enabled = false;
+                form_overview.Controls["button_save"].Enabled = false;
 
         }
 
@@ -528,7 +528,7 @@ namespace TSM1000HD_C
         public string get_filename(string pattern)
         {
             var DirStart = new System.IO.DirectoryInfo(System.Windows.Forms.Application.StartupPath);
-            System.IO.FileInfo[] FI = DirStart.GetFiles(pattern).OrderByDescending(p => p.CreationTime).ToArray();
+            System.IO.FileInfo[] FI = DirStart.GetFiles(pattern).OrderByDescending(file => file.CreationTime).ToArray();
             if (FI.Length == 0)
                 return "";
 
@@ -587,41 +587,41 @@ namespace TSM1000HD_C
         /// </summary>
         public bool update_fw(string filename)
         {
-            System.IO.FileStream fs1;
+            System.IO.FileStream firmware_file;
             UInt32 filelength = 0;
             UInt32 packet_count = 0;
             UInt32 packet_counter = 0;
             byte[] bytearray = new byte[1024];
 
             System.IO.FileInfo FI = new System.IO.FileInfo(filename);
-            fs1 = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            firmware_file = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             filelength = (UInt32)FI.Length;
             packet_count = filelength / 1024;
             if ((filelength % 1024) != 0)
                 packet_count += 1;
 
-            using (fs1)
+            using (firmware_file)
             using (CustomCursor.WaitCursor)
             {
 
                 // Assumes Form_Update and MDIParent1 are open, with the named controls present.
-                Form_Update form_o = System.Windows.Forms.Application.OpenForms["Form_Update"] as Form_Update;
+                Form_Update form_update = System.Windows.Forms.Application.OpenForms["Form_Update"] as Form_Update;
                 MDIParent1 main = System.Windows.Forms.Application.OpenForms["MDIParent1"] as MDIParent1;
-                MRG.Controls.UI.LoadingCircle lc = form_o.Controls["loadingCircle1"] as MRG.Controls.UI.LoadingCircle;
-                ProgressBar p = form_o.Controls["progressBar_Update"] as ProgressBar;
-                ToolStripStatusLabel Status1 = (ToolStripStatusLabel)(main.Controls["statusStrip"] as StatusStrip).Items["toolStripStatusLabel1"];
-                Status1.Text = "";
-                form_o.Controls["label_title"].Text = "Running";
-                form_o.Controls["label_title"].ForeColor = System.Drawing.Color.Red;
-                form_o.Controls["label_englisch1"].Text = "Sending µC firmware to headend, please wait";
-                form_o.Controls["label_deutsch1"].Text = "µC Firmware wird an Headend übertragen, bitte warten";
-                lc.Color = System.Drawing.Color.Red;      
-                p.Maximum = (int)packet_count;
-                p.Minimum = 0;
-                p.Value = 0;
-                p.Refresh();
-                form_o.Controls["label_update"].Text = "0%";
-                form_o.Controls["label_update"].Refresh(); 
+                MRG.Controls.UI.LoadingCircle loading_circle = form_update.Controls["loadingCircle1"] as MRG.Controls.UI.LoadingCircle;
+                ProgressBar progress_bar = form_update.Controls["progressBar_Update"] as ProgressBar;
+                ToolStripStatusLabel status = (ToolStripStatusLabel)(main.Controls["statusStrip"] as StatusStrip).Items["toolStripStatusLabel1"];
+                status.Text = "";
+                form_update.Controls["label_title"].Text = "Running";
+                form_update.Controls["label_title"].ForeColor = System.Drawing.Color.Red;
+                form_update.Controls["label_englisch1"].Text = "Sending µC firmware to headend, please wait";
+                form_update.Controls["label_deutsch1"].Text = "µC Firmware wird an Headend übertragen, bitte warten";
+                loading_circle.Color = System.Drawing.Color.Red;      
+                progress_bar.Maximum = (int)packet_count;
+                progress_bar.Minimum = 0;
+                progress_bar.Value = 0;
+                progress_bar.Refresh();
+                form_update.Controls["label_update"].Text = "0%";
+                form_update.Controls["label_update"].Refresh(); 
 
               
 
@@ -631,7 +631,7 @@ namespace TSM1000HD_C
                     Application.DoEvents();
                     Application.DoEvents();
                     // Each attempt rewinds the file so that a retry sends it from the first block.
-                    fs1.Seek(0, System.IO.SeekOrigin.Begin);
+                    firmware_file.Seek(0, System.IO.SeekOrigin.Begin);
                     Array.Clear((Array)bytearray, 0, bytearray.Length);
                     bytearray[0] = 0;
                     bytearray[1] = 27;
@@ -654,7 +654,7 @@ namespace TSM1000HD_C
                         {
                             if (Global.rbuf.Substring(Global.rbuf.Length - 2, 2) == "OK")
                             {
-                                lc.Active = true;
+                                loading_circle.Active = true;
                                 Global.delay(10);
                                 Global.SerialPort1.DiscardInBuffer();
                                 Global.rbuf = "";
@@ -662,21 +662,21 @@ namespace TSM1000HD_C
                                 // (block count − 1) × 1024.
                                 if (packet_counter == packet_count)
                                 {
-                                    fs1.Read(bytearray, 0, (int)filelength - ((int)packet_count - 1) * 1024);
+                                    firmware_file.Read(bytearray, 0, (int)filelength - ((int)packet_count - 1) * 1024);
                                     Global.SerialPort1.Write(bytearray, 0, (int)filelength - ((int)packet_count - 1) * 1024);
                                 }
                                 else
                                 {
 
-                                    fs1.Read(bytearray, 0, 1024);
+                                    firmware_file.Read(bytearray, 0, 1024);
                                     Global.SerialPort1.Write(bytearray, 0, 1024);
                                 }
-                                p.Value = (int)packet_counter;
-                                p.Refresh();
+                                progress_bar.Value = (int)packet_counter;
+                                progress_bar.Refresh();
                                 // The percentage is truncated, so block 2 of 3 shows 66%.
-                                form_o.Controls["label_update"].Text = ((int)(((double)packet_counter / (double)packet_count) * 100)).ToString() + "%";
-                                form_o.Controls["label_update"].Refresh();
-                                Status1.Text = "Sending Block " + packet_counter.ToString() + " of " + packet_count.ToString();
+                                form_update.Controls["label_update"].Text = ((int)(((double)packet_counter / (double)packet_count) * 100)).ToString() + "%";
+                                form_update.Controls["label_update"].Refresh();
+                                status.Text = "Sending Block " + packet_counter.ToString() + " of " + packet_count.ToString();
                             }
                             else
                             {
@@ -699,14 +699,14 @@ namespace TSM1000HD_C
                             // again before any further command.
                             Global.SerialPort1.Close();
                             Global.IsConnected = false;
-                            fs1.Close();
-                            Status1.Text = "";
-                            form_o.Controls["label_title"].Text = "Update Successful / Update erfolgreich";
-                            form_o.Controls["label_title"].ForeColor = System.Drawing.Color.LimeGreen;
-                            form_o.Controls["label_englisch1"].Text = "";
-                            form_o.Controls["label_deutsch1"].Text = "";
-                            lc.Color = System.Drawing.Color.LimeGreen;             
-                            lc.Active = false;
+                            firmware_file.Close();
+                            status.Text = "";
+                            form_update.Controls["label_title"].Text = "Update Successful / Update erfolgreich";
+                            form_update.Controls["label_title"].ForeColor = System.Drawing.Color.LimeGreen;
+                            form_update.Controls["label_englisch1"].Text = "";
+                            form_update.Controls["label_deutsch1"].Text = "";
+                            loading_circle.Color = System.Drawing.Color.LimeGreen;             
+                            loading_circle.Active = false;
                             Global.delay(3000);
                             return true;
                         }
@@ -717,18 +717,18 @@ namespace TSM1000HD_C
                 while (!(starttime.AddSeconds(30) < DateTime.Now));
                 // Reached only after 30 seconds without a completed transfer. The form is reset to
                 // its ready state.
-                lc.Active = false;
-                fs1.Close();
+                loading_circle.Active = false;
+                firmware_file.Close();
                 MessageBox.Show("An error occured while sending, data may be lost" + Environment.NewLine + "Please try again.", "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                form_o.Controls["label_title"].Text = "Ready";
-                form_o.Controls["label_title"].ForeColor = System.Drawing.Color.Black;
-                form_o.Controls["label_englisch1"].Text = "To start update procedure press Update button";
-                form_o.Controls["label_deutsch1"].Text = "Um den Update-Vorgang zu starten, Update Button drücken";
-                lc.Color = System.Drawing.Color.LimeGreen; 
-                p.Value = 0;
-                p.Refresh();
-                form_o.Controls["label_update"].Text = "0%";
-                form_o.Controls["label_update"].Refresh(); 
+                form_update.Controls["label_title"].Text = "Ready";
+                form_update.Controls["label_title"].ForeColor = System.Drawing.Color.Black;
+                form_update.Controls["label_englisch1"].Text = "To start update procedure press Update button";
+                form_update.Controls["label_deutsch1"].Text = "Um den Update-Vorgang zu starten, Update Button drücken";
+                loading_circle.Color = System.Drawing.Color.LimeGreen; 
+                progress_bar.Value = 0;
+                progress_bar.Refresh();
+                form_update.Controls["label_update"].Text = "0%";
+                form_update.Controls["label_update"].Refresh(); 
                 return false;
             }
 

@@ -30,7 +30,7 @@ namespace TSM1000HD_C
             Application.UseWaitCursor = cursor == Cursors.WaitCursor;
         }
 
-        public void WaitCursor1()
+        public void UseWaitCursor()
         {
             Application.UseWaitCursor = true;
         }
@@ -208,9 +208,9 @@ namespace TSM1000HD_C
         /// </summary>
         public static void delay(uint Milliseconds)
         {
-            DateTime dt1 = DateTime.Now;
+            DateTime start = DateTime.Now;
 
-            while (dt1.AddMilliseconds(Milliseconds) > DateTime.Now)
+            while (start.AddMilliseconds(Milliseconds) > DateTime.Now)
             {
                 Application.DoEvents();
             }
@@ -225,7 +225,7 @@ namespace TSM1000HD_C
             // Looked up by form name among open forms; if Form_Overview is not open this is null
             // and the first header line throws before anything but RTF_HEADER has been written,
             // and the using block below closes the StreamWriter.
-            Form_Overview myform5 = System.Windows.Forms.Application.OpenForms["Form_Overview"] as Form_Overview;
+            Form_Overview form_overview = System.Windows.Forms.Application.OpenForms["Form_Overview"] as Form_Overview;
 
 
             // Overwrites an existing file. The writer is only closed at the end, so any exception
@@ -234,12 +234,12 @@ namespace TSM1000HD_C
             using (fd)
             {
                 fd.WriteLine(RTF_HEADER);
-                fd.WriteLine("{\\b\\fs24\\lang2057 Devicetype: \\tab \\tab " + myform5.Controls["label_devicetype"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057 Devicetype: \\tab \\tab " + form_overview.Controls["label_devicetype"].Text + "}");
                 // \'b5 is the RTF hex escape for the micro sign in code page 1252, matching
                 // ansicpg1252 in RTF_HEADER.
-                fd.WriteLine("{\\b\\fs24\\lang2057  \\tab \\'b5C-SW-Version:\\tab \\tab " + myform5.Controls["label_sw_version"].Text + "}");
-                fd.WriteLine("{\\b\\fs24\\lang2057 \\par Serialnumber:\\tab " + myform5.Controls["label_serial"].Text + "}");
-                fd.WriteLine("{\\b\\fs24\\lang2057 \\tab HW-Version: \\tab \\tab \\tab " + myform5.Controls["label_hw_version"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057  \\tab \\'b5C-SW-Version:\\tab \\tab " + form_overview.Controls["label_sw_version"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057 \\par Serialnumber:\\tab " + form_overview.Controls["label_serial"].Text + "}");
+                fd.WriteLine("{\\b\\fs24\\lang2057 \\tab HW-Version: \\tab \\tab \\tab " + form_overview.Controls["label_hw_version"].Text + "}");
                 fd.WriteLine(RTF_TRENNLINIE);
 
                 // Index 10 is the extra eleventh record, not a channel; its attenuation byte is
